@@ -1,0 +1,75 @@
+using System.Windows.Forms;
+using ADODB;
+
+namespace ExportZD
+{
+    /// <summary>
+    /// Plug-in entry point the host discovers through ZestManLib.IZestawienieWlasne; the host reads
+    /// Nazwa, Opis and Programy, then calls Wykonaj.
+    /// </summary>
+    public class ExportZD : ZestManLib.IZestawienieWlasne
+    {
+        /// <summary>
+        /// Nazwa moduï¿½u
+        /// </summary>
+        public string Nazwa
+        {
+            get { return "Eksport ZD"; }
+        }
+
+        /// <summary>
+        /// Opis moduï¿½u
+        /// </summary>
+        public string Opis
+        {
+            get { return "Eksport produktów z zamówień do dostawców"; }
+        }
+
+        /// <summary>
+        /// Programy w których moduï¿½ moze dziaï¿½aï¿½ (1 Subiekt).
+        /// </summary>
+        public int Programy
+        {
+            // Bit flags from the constants below; 1 limits the module to Subiekt, and combining
+            // hosts would sum their values.
+            get { return 1; }
+        }
+
+        /// <summary>
+        ///  1 Subiekt
+        /// </summary>
+        private const int Subiekt = 1;
+
+        /// <summary>
+        /// 2 Rachmistrz - KPiR
+        /// </summary>
+        private const int Rachmistrz_KPIR = 2;
+
+        /// <summary>
+        /// 4 Rachmistrz - Ryczaï¿½t
+        /// </summary>
+        private const int Rachmistrz_Ryczalt = 4;
+
+        /// <summary>
+        /// 8 mikroGratyfikant
+        /// </summary>
+        private const int mikroGratyfikant = 8;
+
+        /// <summary>
+        /// 127 Subiekt Rewizor
+        /// </summary>
+        private const int SubiektRewizor = 127;
+
+        /// <summary>
+        /// Uruchomienie moduï¿½u
+        /// </summary>
+        public void Wykonaj(ZestManLib.IZestawienieComDane pZestawienieComDane)
+        {
+            // The host's connection is cast to ADODB.Connection, so a host passing another
+            // connection type fails here with InvalidCastException.
+            frmMain frmMain = new frmMain((Connection)pZestawienieComDane.Connection, pZestawienieComDane.MagazynId);
+            // Modal, so Wykonaj returns to the host only after the window closes.
+            frmMain.ShowDialog();
+        }
+    }
+}
