@@ -123,96 +123,104 @@ namespace ExportZD
 					}
 				}
 
-				if (myResultGrid.DataSource != null)
-				{
-					DataView temp = (DataView)myResultGrid.DataSource;
-					myResultGrid.DataSource = null;
-					temp.Dispose();
-				}
-
-				ReadParameters();
-
-				// _loadForm makes tcmbOkres_SelectedIndexChanged return at once. Setting the index
-				// here then does not run a refresh before the grid has data and column styles.
-				_loadForm = true;
-				tcmbOkres.SelectedIndex = (int)Symbol.Today;
-				SetLabelValue();
-				_loadForm = false;
-
-				myResultGrid.DataSource = GetData();
-				FormatGrid();
-				myResultGrid.SortChanged += SortChanged;
-				// Starts with an ascending sort by the first "Uporządkuj wg" item, the sale date.
-				SortList(mnUporzadkuj.DropDownItems[0], null);
-
-				ActiveControl = myResultGrid;
-				myResultGrid.Focus();
-
-				// odczyt z rejestru rozmiaru i układu okna
-				string path = DataInterface.AppRegistryPath + @"\Dokumenty";
-				RegistryKey regKey = Registry.CurrentUser.OpenSubKey(path);
-				if (regKey == null)
-				{
-					regKey = Registry.CurrentUser.CreateSubKey(path);
-				}
-
-				if (regKey != null)
-				{
-					// WriteToRegistry stores State as an int, and 2 is FormWindowState.Maximized.
-					// A maximized window keeps its default bounds because no size or position is
-					// saved for it.
-					if ((int)regKey.GetValue(@"State", FormWindowState.Normal) == 2)
-						WindowState = FormWindowState.Maximized;
-					else
-					{
-						int startWidth = _startWidth;
-						if (int.TryParse(regKey.GetValue("Width", startWidth).ToString(), out startWidth))
-						{
-							Width = startWidth;
-						}
-						else
-						{
-							Width = _startWidth;
-						}
-						startWidth = _startHeight;
-						if (int.TryParse(regKey.GetValue("Height", startWidth).ToString(), out startWidth))
-						{
-							Height = startWidth;
-						}
-						else
-						{
-							Height = _startHeight;
-						}
-						// With no saved position, the window is centred on the primary screen. For
-						// example, a 1920-wide screen and a width of 780 give Left = 570.
-						startWidth = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
-						if (int.TryParse(regKey.GetValue("X", startWidth).ToString(), out startWidth))
-						{
-							Left = startWidth;
-						}
-						else
-						{
-							Left = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
-						}
-						startWidth = (Screen.PrimaryScreen.Bounds.Height - Height) / 2;
-						if (int.TryParse(regKey.GetValue("Y", startWidth).ToString(), out startWidth))
-						{
-							Top = startWidth;
-						}
-						else
-						{
-							Top = (Screen.PrimaryScreen.Bounds.Height - Height) / 2;
-						}
-					}
-
-					// Re-centres the wait label over the grid after the size has changed.
-					FrmMainResizeEnd(null, null);
-				}
+				InitForm();
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show(this, "Wystąpił błąd.\n" + ex.Message, "Błąd krytyczny", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				Close();
+			}
+		}
+
+		/// <summary>
+		/// Loads the list and the window layout: the steps of the load that follow the licence check.
+		/// </summary>
+		private void InitForm()
+		{
+			if (myResultGrid.DataSource != null)
+			{
+				DataView temp = (DataView)myResultGrid.DataSource;
+				myResultGrid.DataSource = null;
+				temp.Dispose();
+			}
+
+			ReadParameters();
+
+			// _loadForm makes tcmbOkres_SelectedIndexChanged return at once. Setting the index
+			// here then does not run a refresh before the grid has data and column styles.
+			_loadForm = true;
+			tcmbOkres.SelectedIndex = (int)Symbol.Today;
+			SetLabelValue();
+			_loadForm = false;
+
+			myResultGrid.DataSource = GetData();
+			FormatGrid();
+			myResultGrid.SortChanged += SortChanged;
+			// Starts with an ascending sort by the first "Uporządkuj wg" item, the sale date.
+			SortList(mnUporzadkuj.DropDownItems[0], null);
+
+			ActiveControl = myResultGrid;
+			myResultGrid.Focus();
+
+			// odczyt z rejestru rozmiaru i układu okna
+			string path = DataInterface.AppRegistryPath + @"\Dokumenty";
+			RegistryKey regKey = Registry.CurrentUser.OpenSubKey(path);
+			if (regKey == null)
+			{
+				regKey = Registry.CurrentUser.CreateSubKey(path);
+			}
+
+			if (regKey != null)
+			{
+				// WriteToRegistry stores State as an int, and 2 is FormWindowState.Maximized.
+				// A maximized window keeps its default bounds because no size or position is
+				// saved for it.
+				if ((int)regKey.GetValue(@"State", FormWindowState.Normal) == 2)
+					WindowState = FormWindowState.Maximized;
+				else
+				{
+					int startWidth = _startWidth;
+					if (int.TryParse(regKey.GetValue("Width", startWidth).ToString(), out startWidth))
+					{
+						Width = startWidth;
+					}
+					else
+					{
+						Width = _startWidth;
+					}
+					startWidth = _startHeight;
+					if (int.TryParse(regKey.GetValue("Height", startWidth).ToString(), out startWidth))
+					{
+						Height = startWidth;
+					}
+					else
+					{
+						Height = _startHeight;
+					}
+					// With no saved position, the window is centred on the primary screen. For
+					// example, a 1920-wide screen and a width of 780 give Left = 570.
+					startWidth = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
+					if (int.TryParse(regKey.GetValue("X", startWidth).ToString(), out startWidth))
+					{
+						Left = startWidth;
+					}
+					else
+					{
+						Left = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
+					}
+					startWidth = (Screen.PrimaryScreen.Bounds.Height - Height) / 2;
+					if (int.TryParse(regKey.GetValue("Y", startWidth).ToString(), out startWidth))
+					{
+						Top = startWidth;
+					}
+					else
+					{
+						Top = (Screen.PrimaryScreen.Bounds.Height - Height) / 2;
+					}
+				}
+
+				// Re-centres the wait label over the grid after the size has changed.
+				FrmMainResizeEnd(null, null);
 			}
 		}
 
