@@ -160,13 +160,11 @@ namespace Sirius
 		}
 
 		/// <summary>
-		/// Selects the whole current row and repaints the arrow column.
+		/// Repaints the arrow column, which marks the current row.
 		/// </summary>
 		protected override void OnCurrentCellChanged(EventArgs e)
 		{
 			base.OnCurrentCellChanged(e);
-			ResetSelection();
-			Select(CurrentRowIndex);
 			Invalidate();
 		}
 
