@@ -71,17 +71,17 @@ namespace System.Data.OleDb
 
 		public object ExecuteScalar()
 		{
-			return Prepare().ExecuteScalar();
+			return Bind().ExecuteScalar();
 		}
 
 		public int ExecuteNonQuery()
 		{
-			return Prepare().ExecuteNonQuery();
+			return Bind().ExecuteNonQuery();
 		}
 
 		public OleDbDataReader ExecuteReader()
 		{
-			return new OleDbDataReader(Prepare().ExecuteReader());
+			return new OleDbDataReader(Bind().ExecuteReader());
 		}
 
 		public void Dispose()
@@ -93,7 +93,7 @@ namespace System.Data.OleDb
 		/// OLE DB marks parameters with '?' in order; Npgsql binds unnamed parameters to $1, $2, ...
 		/// A '?' inside a quoted literal stays as it is.
 		/// </summary>
-		internal NpgsqlCommand Prepare()
+		internal NpgsqlCommand Bind()
 		{
 			StringBuilder text = new StringBuilder();
 			bool quoted = false;
@@ -183,7 +183,7 @@ namespace System.Data.OleDb
 
 		public int Fill(DataTable dataTable)
 		{
-			using (NpgsqlDataReader reader = _command.Prepare().ExecuteReader())
+			using (NpgsqlDataReader reader = _command.Bind().ExecuteReader())
 			{
 				dataTable.Load(reader);
 			}

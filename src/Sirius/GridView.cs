@@ -109,7 +109,8 @@ namespace Sirius
 		}
 
 		/// <summary>
-		/// Stores the width that the user gave a column under its header text.
+		/// Stores the width that the user gave a column under its header text. The key stays open, as
+		/// frmMain's do: under Mono, closing one key drops the values of its others on the same path.
 		/// </summary>
 		internal void SaveColumnWidth(DataGridColumnStyle column)
 		{
