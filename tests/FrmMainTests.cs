@@ -148,6 +148,8 @@ public class FrmMainTests : IDisposable
 		DateTime quarter = new DateTime(Today.Year, (Today.Month - 1) / 3 * 3 + 1, 1);
 		DateTime month = new DateTime(Today.Year, Today.Month, 1);
 		DateTime[] orders = { Today, month };
+		DateTime february = new DateTime(Today.Year - 1, 2, 1);
+		string februaryPeriod = Period(february, february.AddMonths(1).AddDays(-1));
 		(DateTime From, DateTime To)[] periods =
 		{
 			(Today, Today), (Today.AddDays(-week), Today.AddDays(7 - week)), (month, month.AddMonths(1).AddDays(-1)),
@@ -168,19 +170,19 @@ public class FrmMainTests : IDisposable
 			// dowolny miesiąc: February of last year.
 			Dialogs.Answer(() => okres.SelectedIndex = (int)DataInterface.Symbol.CustomMonth, dialog =>
 			{
-				((DateTimePicker)dialog.Controls["dtpOd"]).Value = new DateTime(Today.Year - 1, 2, 10);
+				((DateTimePicker)dialog.Controls["dtpOd"]).Value = february.AddDays(9);
 				((Button)dialog.Controls["bOk"]).PerformClick();
 			});
-			Assert.Equal(Period(new DateTime(Today.Year - 1, 2, 1), new DateTime(Today.Year - 1, 2, 28)), label.Text);
+			Assert.Equal(februaryPeriod, label.Text);
 			Assert.Empty(form.Grid.dataView);
 
 			// dowolny okres: Anuluj puts back the previous choice; OK takes the dates.
 			Dialogs.Answer(() => okres.SelectedIndex = (int)DataInterface.Symbol.CustomDateSpan, dialog => ((Button)dialog.Controls["bAnuluj"]).PerformClick());
 			Assert.Equal((int)DataInterface.Symbol.CustomMonth, okres.SelectedIndex);
-			Assert.Equal(Period(new DateTime(Today.Year - 1, 2, 1), new DateTime(Today.Year - 1, 2, 28)), label.Text);
+			Assert.Equal(februaryPeriod, label.Text);
 			Dialogs.Answer(() => okres.SelectedIndex = (int)DataInterface.Symbol.CustomDateSpan, dialog =>
 			{
-				Assert.Equal(new DateTime(Today.Year - 1, 2, 1), ((DateTimePicker)dialog.Controls["dtpOd"]).Value);
+				Assert.Equal(february, ((DateTimePicker)dialog.Controls["dtpOd"]).Value);
 				((DateTimePicker)dialog.Controls["dtpOd"]).Value = month;
 				((DateTimePicker)dialog.Controls["dtpDo"]).Value = Today;
 				((Button)dialog.Controls["bOk"]).PerformClick();
