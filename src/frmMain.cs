@@ -45,7 +45,7 @@ namespace ExportZD
 			InitializeComponent();
 
 			string connectionString = con.ConnectionString;
-			if (!connectionString[connectionString.Length - 1].Equals(";"))
+			if (!connectionString[connectionString.Length - 1].Equals(';'))
 			{
 				connectionString += ";";
 			}
@@ -409,6 +409,8 @@ namespace ExportZD
 				}
 
 				myResultGrid.TableStyles.Add(dtsOprogramowanie);
+				// The grid uses the style from here on, so only one left unfinished by an error is disposed.
+				dtsOprogramowanie = null;
 			}
 			finally
 			{
@@ -508,6 +510,7 @@ namespace ExportZD
 						regKey.SetValue(@"Width", Width);
 						regKey.SetValue(@"Height", Height);
 					}
+					regKey.Close();
 				}
 			}
 
@@ -521,6 +524,7 @@ namespace ExportZD
 			{
 				// RowHeight is saved in every window state.
 				regKey.SetValue(@"RowHeight", myResultGrid.RowHeight);
+				regKey.Close();
 			}
 		}
 
@@ -579,74 +583,89 @@ namespace ExportZD
 			Refresh();
 
 			bool towarBezSymbolu = false;
-			using (OleDbCommand cmd = _connection.CreateCommand())
+			try
 			{
-				// Any row returned means at least one item on the order has no supplier code.
-				// Those items are left out of the file.
-				cmd.CommandText = @"SELECT tw_Id FROM dok_Pozycja";
-				cmd.CommandText += @" INNER JOIN tw__Towar ON dok_Pozycja.ob_TowId = tw__Towar.tw_Id";
-				cmd.CommandText += @" WHERE ob_DokHanId = ? AND ISNULL(tw_DostSymbol, '') = ''";
-				cmd.Parameters.AddWithValue(@"@dokId", dok_Id);
-				object val = cmd.ExecuteScalar();
-				towarBezSymbolu = (val != null) && (!Convert.IsDBNull(val));
+				using (OleDbCommand cmd = _connection.CreateCommand())
+				{
+					// Any row returned means at least one item on the order has no supplier code.
+					// Those items are left out of the file.
+					cmd.CommandText = @"SELECT tw_Id FROM dok_Pozycja";
+					cmd.CommandText += @" INNER JOIN tw__Towar ON dok_Pozycja.ob_TowId = tw__Towar.tw_Id";
+					cmd.CommandText += @" WHERE ob_DokHanId = ? AND ISNULL(tw_DostSymbol, '') = ''";
+					cmd.Parameters.AddWithValue(@"@dokId", dok_Id);
+					object val = cmd.ExecuteScalar();
+					towarBezSymbolu = (val != null) && (!Convert.IsDBNull(val));
+				}
+				// The default button is No. Answering Yes clears the flag so the export goes ahead;
+				// answering No skips both the file and the marking.
+				if ((towarBezSymbolu) && 
+					(MessageBox.Show(this, @"Na dokumencie '" + dok_NrPelny + @"' znajdują się towary bez symbolu dostawcy, które nie zostaną wyeksportowane."
+					+ Environment.NewLine + @"Czy wyeksportować towary z tego zamówienia?", @"Eksport", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+				{
+					towarBezSymbolu = false;
+				}
+
+				if (!towarBezSymbolu)
+				{
+					// Spaces and slashes in the document number become underscores, and a 14-digit
+					// timestamp to the second is appended. For example, "ZD 5/A" becomes "ZD_5_A_"
+					// followed by that timestamp and ".csv".
+					string path = Path.Combine(_katalog, dok_NrPelny.Replace(@" ", @"_").Replace(@"/", @"_") + @"_" + DateTime.Now.ToString(@"yyyyMMddHHmmss") + @".csv");
+					if (File.Exists(path))
+					{
+						File.Delete(path);
+					}
+
+					using (OleDbCommand cmd = _connection.CreateCommand())
+					{
+						cmd.CommandText = @"SELECT tw_DostSymbol, ob_IloscMag FROM dok_Pozycja";
+						cmd.CommandText += @" INNER JOIN tw__Towar ON dok_Pozycja.ob_TowId = tw__Towar.tw_Id";
+						cmd.CommandText += @" WHERE ob_DokHanId = ? AND ISNULL(tw_DostSymbol, '') != ''";
+						cmd.Parameters.AddWithValue(@"@dokId", dok_Id);
+						using (OleDbDataReader dr = cmd.ExecuteReader())
+						{
+							using (TextWriter tw = new StreamWriter(path, true))
+							{
+								// The file is a header line followed by one "code,quantity" line per
+								// item that has a supplier code. Codes are written as they are, with
+								// no quoting.
+								tw.WriteLine(@"kod produktu,ilosc");
+								while (dr.Read())
+								{
+									// The quantity is cut to a whole number, so 2.75 is written as 2.
+									// Column 0 must be a string and column 1 a decimal.
+									tw.WriteLine(string.Format(@"{0},{1}", dr.GetString(0), (int)dr.GetDecimal(1)));
+								}
+								tw.Close();
+							}
+							dr.Close();
+						}
+
+						// Sets the flag that GetData turns into the Eksport marker.
+						cmd.CommandText = @"UPDATE dok__Dokument SET dok_FakturaUproszczona = 1 WHERE dok_Id = ?";
+						cmd.ExecuteNonQuery();
+					}
+				}
 			}
-			// The default button is No. Answering Yes clears the flag so the export goes ahead;
-			// answering No skips both the file and the marking.
-			if ((towarBezSymbolu) && 
-				(MessageBox.Show(this, @"Na dokumencie '" + dok_NrPelny + @"' znajdują się towary bez symbolu dostawcy, które nie zostaną wyeksportowane."
-				+ Environment.NewLine + @"Czy wyeksportować towary z tego zamówienia?", @"Eksport", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+			catch (Exception ex)
 			{
-				towarBezSymbolu = false;
+				// A database or file error leaves the order unmarked and is shown instead of the
+				// confirmation.
+				MessageBox.Show(this, "Wystąpił błąd.\n" + ex.Message, @"Eksport", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			finally
+			{
+				_processing = false;
+				lWait.Visible = false;
+				Cursor = oldCur;
+				Refresh();
 			}
 
 			if (!towarBezSymbolu)
 			{
-				// Spaces and slashes in the document number become underscores, and a 14-digit
-				// timestamp to the second is appended. For example, "ZD 5/A" becomes "ZD_5_A_"
-				// followed by that timestamp and ".csv".
-				string path = Path.Combine(_katalog, dok_NrPelny.Replace(@" ", @"_").Replace(@"/", @"_") + @"_" + DateTime.Now.ToString(@"yyyyMMddHHmmss") + @".csv");
-				if (File.Exists(path))
-				{
-					File.Delete(path);
-				}
-
-				using (OleDbCommand cmd = _connection.CreateCommand())
-				{
-					cmd.CommandText = @"SELECT tw_DostSymbol, ob_IloscMag FROM dok_Pozycja";
-					cmd.CommandText += @" INNER JOIN tw__Towar ON dok_Pozycja.ob_TowId = tw__Towar.tw_Id";
-					cmd.CommandText += @" WHERE ob_DokHanId = ? AND ISNULL(tw_DostSymbol, '') != ''";
-					cmd.Parameters.AddWithValue(@"@dokId", dok_Id);
-					using (OleDbDataReader dr = cmd.ExecuteReader())
-					{
-						using (TextWriter tw = new StreamWriter(path, true))
-						{
-							// The file is a header line followed by one "code,quantity" line per
-							// item that has a supplier code. Codes are written as they are, with
-							// no quoting.
-							tw.WriteLine(@"kod produktu,ilosc");
-							while (dr.Read())
-							{
-								// The quantity is cut to a whole number, so 2.75 is written as 2.
-								// Column 0 must be a string and column 1 a decimal.
-								tw.WriteLine(string.Format(@"{0},{1}", dr.GetString(0), (int)dr.GetDecimal(1)));
-							}
-							tw.Close();
-						}
-						dr.Close();
-					}
-
-					// Sets the flag that GetData turns into the Eksport marker.
-					cmd.CommandText = @"UPDATE dok__Dokument SET dok_FakturaUproszczona = 1 WHERE dok_Id = ?";
-					cmd.ExecuteNonQuery();
-				}
+				MessageBox.Show(this, @"Wyeksportowano towary z zamówienia '" + dok_NrPelny + @"'.", @"Eksport", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
-
-			_processing = false;
-			lWait.Visible = false;
-			Cursor = oldCur;
-			Refresh();
-
-			MessageBox.Show(this, @"Wyeksportowano towary z zamówienia '" + dok_NrPelny + @"'.", @"Eksport", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 			// Reloads the list so the new marker shows and the same document stays selected.
 			MnOdswiezClick(null, null);
@@ -678,9 +697,9 @@ namespace ExportZD
 					break;
 				case Symbol.ActualWeek:
 					// DayOfWeek counts Sunday as 0, so the range runs from this week's Sunday to
-					// the next Sunday. For example, on a Wednesday (3) it is today-3 to today+4.
+					// its Saturday. For example, on a Wednesday (3) it is today-3 to today+3.
 					_dtFrom = DateTime.Today.AddDays(-1 * Convert.ToInt32(DateTime.Today.DayOfWeek));
-					_dtTo = DateTime.Today.AddDays(7 - Convert.ToInt32(DateTime.Today.DayOfWeek));
+					_dtTo = DateTime.Today.AddDays(6 - Convert.ToInt32(DateTime.Today.DayOfWeek));
 					break;
 				case Symbol.ActualMonth:
 					// On the 15th of a 30-day month, this moves back 14 days to the 1st and

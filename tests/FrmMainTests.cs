@@ -152,7 +152,7 @@ public class FrmMainTests : IDisposable
 		string februaryPeriod = Period(february, february.AddMonths(1).AddDays(-1));
 		(DateTime From, DateTime To)[] periods =
 		{
-			(Today, Today), (Today.AddDays(-week), Today.AddDays(7 - week)), (month, month.AddMonths(1).AddDays(-1)),
+			(Today, Today), (Today.AddDays(-week), Today.AddDays(6 - week)), (month, month.AddMonths(1).AddDays(-1)),
 			(quarter, quarter.AddMonths(3).AddDays(-1)), (new DateTime(Today.Year, 1, 1), new DateTime(Today.Year, 12, 31)),
 			(Today.AddDays(-7), Today), (Today.AddDays(-30), Today)
 		};
@@ -212,11 +212,23 @@ public class FrmMainTests : IDisposable
 	[Fact]
 	public void Export_WritesTheOrdersCodedItems_AndMarksIt()
 	{
-		SetFolder();
+		// A folder that no one can write to: the export fails and a second one may start.
+		Registry.CurrentUser.CreateSubKey(DataInterface.AppRegistryPath + @"\Parametry").SetValue("Katalog", "/proc");
 		List<string> messages = new List<string>();
 		TestMain.Run(form =>
 		{
 			form.Select("ZD 1/MAG/2026");
+			Dialogs.Answer(() => form.Press("toolStripButton4"), Dialogs.Reply(DialogResult.OK, messages));
+			Assert.StartsWith("Eksport: Wystąpił błąd.", Assert.Single(messages));
+			Assert.False(form.Get<Label>("lWait").Visible);
+			Assert.Equal((short)0, Database.Scalar("SELECT dok_FakturaUproszczona FROM dok__Dokument WHERE dok_Id = 1"));
+			messages.Clear();
+
+			Dialogs.Answer(() => form.Press("mnParemetry"), dialog =>
+			{
+				dialog.Controls["tbKatalog"].Text = _folder;
+				((Button)dialog.Controls["bOk"]).PerformClick();
+			});
 			Dialogs.Answer(() => form.Press("toolStripButton4"), Dialogs.Reply(DialogResult.OK, messages));
 
 			string file = Assert.Single(Directory.GetFiles(_folder));
@@ -247,7 +259,7 @@ public class FrmMainTests : IDisposable
 		{
 			form.Get<ToolStripComboBox>("tcmbOkres").ComboBox.SelectedIndex = (int)DataInterface.Symbol.ActualMonth;
 			form.Select("ZD 2/MAG/2026");
-			Dialogs.Answer(() => form.Press("mnEksport"), Dialogs.Reply(DialogResult.No, messages), Dialogs.Reply(DialogResult.OK, messages));
+			Dialogs.Answer(() => form.Press("mnEksport"), Dialogs.Reply(DialogResult.No, messages));
 			Assert.Empty(Directory.GetFiles(_folder));
 			Assert.Equal((short)0, Database.Scalar("SELECT dok_FakturaUproszczona FROM dok__Dokument WHERE dok_Id = 2"));
 

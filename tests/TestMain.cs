@@ -94,7 +94,7 @@ public class TestMain : frmMain
 public static class Dialogs
 {
 	/// <summary>
-	/// Runs the action and hands each modal dialog that it opens, in order, to the next handler.
+	/// Runs the action and hands each modal dialog that it opens, in order, to the next handler; one more fails.
 	/// </summary>
 	public static void Answer(Action action, params Action<Form>[] handlers)
 	{
@@ -106,11 +106,15 @@ public static class Dialogs
 			timer.Tick += delegate
 			{
 				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is frmMain) && !answered.Contains(f));
-				if ((dialog != null) && (queue.Count > 0))
+				if (dialog != null)
 				{
 					answered.Add(dialog);
 					try
 					{
+						if (queue.Count == 0)
+						{
+							throw new InvalidOperationException("Unexpected dialog: " + dialog.Text);
+						}
 						queue.Dequeue()(dialog);
 					}
 					catch (Exception ex)

@@ -110,7 +110,7 @@ namespace Sirius
 
 		/// <summary>
 		/// Stores the width that the user gave a column under its header text. The key stays open, as
-		/// frmMain's do: under Mono, closing one key drops the values of its others on the same path.
+		/// frmMain's FormatGrid key does: under Mono, closing it here lost the width that it stored.
 		/// </summary>
 		internal void SaveColumnWidth(DataGridColumnStyle column)
 		{
