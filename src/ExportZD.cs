@@ -10,7 +10,7 @@ namespace ExportZD
     public class ExportZD : ZestManLib.IZestawienieWlasne
     {
         /// <summary>
-        /// Nazwa moduï¿½u
+        /// Nazwa modułu
         /// </summary>
         public string Nazwa
         {
@@ -18,7 +18,7 @@ namespace ExportZD
         }
 
         /// <summary>
-        /// Opis moduï¿½u
+        /// Opis modułu
         /// </summary>
         public string Opis
         {
@@ -26,7 +26,7 @@ namespace ExportZD
         }
 
         /// <summary>
-        /// Programy w których moduï¿½ moze dziaï¿½aï¿½ (1 Subiekt).
+        /// Programy w których moduł może działać (1 Subiekt).
         /// </summary>
         public int Programy
         {
@@ -46,7 +46,7 @@ namespace ExportZD
         private const int Rachmistrz_KPIR = 2;
 
         /// <summary>
-        /// 4 Rachmistrz - Ryczaï¿½t
+        /// 4 Rachmistrz - Ryczałt
         /// </summary>
         private const int Rachmistrz_Ryczalt = 4;
 
@@ -61,7 +61,7 @@ namespace ExportZD
         private const int SubiektRewizor = 127;
 
         /// <summary>
-        /// Uruchomienie moduï¿½u
+        /// Uruchomienie modułu
         /// </summary>
         public void Wykonaj(ZestManLib.IZestawienieComDane pZestawienieComDane)
         {
