@@ -30,9 +30,9 @@ namespace ExportZD
         /// </summary>
         public int Programy
         {
-            // Bit flags from the constants below; 1 limits the module to Subiekt, and combining
-            // hosts would sum their values.
-            get { return 1; }
+            // Bit flags from the constants below; Subiekt alone limits the module to that program,
+            // and combining hosts would sum their values.
+            get { return Subiekt; }
         }
 
         /// <summary>

@@ -172,10 +172,9 @@ namespace ExportZD
 
 			if (regKey != null)
 			{
-				// WriteToRegistry stores State as an int, and 2 is FormWindowState.Maximized.
-				// A maximized window keeps its default bounds because no size or position is
-				// saved for it.
-				if ((int)regKey.GetValue(@"State", FormWindowState.Normal) == 2)
+				// WriteToRegistry stores State as an int. A maximized window keeps its default
+				// bounds because no size or position is saved for it.
+				if ((int)regKey.GetValue(@"State", FormWindowState.Normal) == (int)FormWindowState.Maximized)
 					WindowState = FormWindowState.Maximized;
 				else
 				{
