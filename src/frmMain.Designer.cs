@@ -31,7 +31,7 @@ namespace ExportZD
 		private System.Windows.Forms.MenuStrip myMainMenu;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.ToolStripButton toolStripButton4;
-		private System.Windows.Forms.ToolStripMenuItem mnParemetry;
+		private System.Windows.Forms.ToolStripMenuItem mnParametry;
 		private System.Windows.Forms.ImageList myImageListEksport;
 		private System.Windows.Forms.ToolStripLabel toolStripLabel1;
 		private System.Windows.Forms.ToolStripComboBox tcmbOkres;
@@ -51,7 +51,7 @@ namespace ExportZD
 			this.myMainMenu = new System.Windows.Forms.MenuStrip();
 			this.mnZestawienie = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnEksport = new System.Windows.Forms.ToolStripMenuItem();
-			this.mnParemetry = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnParametry = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
 			this.mnZakoncz = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnWidok = new System.Windows.Forms.ToolStripMenuItem();
@@ -95,7 +95,7 @@ namespace ExportZD
 			// 
 			this.mnZestawienie.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 									this.mnEksport,
-									this.mnParemetry,
+									this.mnParametry,
 									this.toolStripMenuItem1,
 									this.mnZakoncz});
 			this.mnZestawienie.Name = "mnZestawienie";
@@ -110,12 +110,12 @@ namespace ExportZD
 			this.mnEksport.Text = "&Eksport";
 			this.mnEksport.Click += new System.EventHandler(this.mnEksport_Click);
 			// 
-			// mnParemetry
+			// mnParametry
 			// 
-			this.mnParemetry.Name = "mnParemetry";
-			this.mnParemetry.Size = new System.Drawing.Size(160, 22);
-			this.mnParemetry.Text = "&Parametry";
-			this.mnParemetry.Click += new System.EventHandler(this.mnParemetry_Click);
+			this.mnParametry.Name = "mnParametry";
+			this.mnParametry.Size = new System.Drawing.Size(160, 22);
+			this.mnParametry.Text = "&Parametry";
+			this.mnParametry.Click += new System.EventHandler(this.mnParametry_Click);
 			// 
 			// toolStripMenuItem1
 			// 

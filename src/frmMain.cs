@@ -178,19 +178,19 @@ namespace ExportZD
 					WindowState = FormWindowState.Maximized;
 				else
 				{
-					int startWidth = _startWidth;
-					if (int.TryParse(regKey.GetValue("Width", startWidth).ToString(), out startWidth))
+					int startValue = _startWidth;
+					if (int.TryParse(regKey.GetValue("Width", startValue).ToString(), out startValue))
 					{
-						Width = startWidth;
+						Width = startValue;
 					}
 					else
 					{
 						Width = _startWidth;
 					}
-					startWidth = _startHeight;
-					if (int.TryParse(regKey.GetValue("Height", startWidth).ToString(), out startWidth))
+					startValue = _startHeight;
+					if (int.TryParse(regKey.GetValue("Height", startValue).ToString(), out startValue))
 					{
-						Height = startWidth;
+						Height = startValue;
 					}
 					else
 					{
@@ -198,19 +198,19 @@ namespace ExportZD
 					}
 					// With no saved position, the window is centred on the primary screen. For
 					// example, a 1920-wide screen and a width of 780 give Left = 570.
-					startWidth = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
-					if (int.TryParse(regKey.GetValue("X", startWidth).ToString(), out startWidth))
+					startValue = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
+					if (int.TryParse(regKey.GetValue("X", startValue).ToString(), out startValue))
 					{
-						Left = startWidth;
+						Left = startValue;
 					}
 					else
 					{
 						Left = (Screen.PrimaryScreen.Bounds.Width - Width) / 2;
 					}
-					startWidth = (Screen.PrimaryScreen.Bounds.Height - Height) / 2;
-					if (int.TryParse(regKey.GetValue("Y", startWidth).ToString(), out startWidth))
+					startValue = (Screen.PrimaryScreen.Bounds.Height - Height) / 2;
+					if (int.TryParse(regKey.GetValue("Y", startValue).ToString(), out startValue))
 					{
-						Top = startWidth;
+						Top = startValue;
 					}
 					else
 					{
@@ -319,7 +319,7 @@ namespace ExportZD
 			RegistryKey regKey = Registry.CurrentUser.CreateSubKey(myResultGrid.RegisterPrefsPath);
 
 			myResultGrid.TableStyles.Clear();
-			DataGridTableStyle dtsOprogramowanie = new DataGridTableStyle
+			DataGridTableStyle dtsDokumenty = new DataGridTableStyle
 			{
 				AllowSorting = false,
 				ColumnHeadersVisible = true,
@@ -344,7 +344,7 @@ namespace ExportZD
 					// This column has an empty header, which keeps it out of the sort count in
 					// SortList and SortChanged.
 					var column = new Sirius.ArrowColumn(myResultGrid) { Width = 20, MappingName = @"dok_Id", HeaderText = String.Empty };
-					dtsOprogramowanie.GridColumnStyles.Add(column);
+					dtsDokumenty.GridColumnStyles.Add(column);
 				}
 				{
 					Sirius.DateColumn column = new Sirius.DateColumn(myResultGrid, myResultGrid.Font)
@@ -356,7 +356,7 @@ namespace ExportZD
 						Int32.TryParse(regKey.GetValue(column.HeaderText, startWidth).ToString(), out startWidth);
 					}
 					column.Width = startWidth;
-					dtsOprogramowanie.GridColumnStyles.Add(column);
+					dtsDokumenty.GridColumnStyles.Add(column);
 				}
 				{
 					Sirius.TextColumn column = new Sirius.TextColumn(myResultGrid, myResultGrid.Font)
@@ -368,7 +368,7 @@ namespace ExportZD
 						Int32.TryParse(regKey.GetValue(column.HeaderText, startWidth).ToString(), out startWidth);
 					}
 					column.Width = startWidth;
-					dtsOprogramowanie.GridColumnStyles.Add(column);
+					dtsDokumenty.GridColumnStyles.Add(column);
 				}
 				{
 					Sirius.TextColumn column = new Sirius.TextColumn(myResultGrid, myResultGrid.Font)
@@ -380,7 +380,7 @@ namespace ExportZD
 						Int32.TryParse(regKey.GetValue(column.HeaderText, startWidth).ToString(), out startWidth);
 					}
 					column.Width = startWidth;
-					dtsOprogramowanie.GridColumnStyles.Add(column);
+					dtsDokumenty.GridColumnStyles.Add(column);
 				}
 				{
 					Sirius.TextColumn column = new Sirius.TextColumn(myResultGrid, myResultGrid.Font)
@@ -392,7 +392,7 @@ namespace ExportZD
 						Int32.TryParse(regKey.GetValue(column.HeaderText, startWidth).ToString(), out startWidth);
 					}
 					column.Width = startWidth;
-					dtsOprogramowanie.GridColumnStyles.Add(column);
+					dtsDokumenty.GridColumnStyles.Add(column);
 				}
 				{
 					Sirius.ImageColumn column = new Sirius.ImageColumn(myResultGrid, myImageListEksport)
@@ -404,18 +404,18 @@ namespace ExportZD
 						Int32.TryParse(regKey.GetValue(column.HeaderText, startWidth).ToString(), out startWidth);
 					}
 					column.Width = startWidth;
-					dtsOprogramowanie.GridColumnStyles.Add(column);
+					dtsDokumenty.GridColumnStyles.Add(column);
 				}
 
-				myResultGrid.TableStyles.Add(dtsOprogramowanie);
+				myResultGrid.TableStyles.Add(dtsDokumenty);
 				// The grid uses the style from here on, so only one left unfinished by an error is disposed.
-				dtsOprogramowanie = null;
+				dtsDokumenty = null;
 			}
 			finally
 			{
-				if (dtsOprogramowanie != null)
+				if (dtsDokumenty != null)
 				{
-					dtsOprogramowanie.Dispose();
+					dtsDokumenty.Dispose();
 				}
 			}
 		}
@@ -527,7 +527,7 @@ namespace ExportZD
 			}
 		}
 
-		private void mnParemetry_Click(object sender, EventArgs e)
+		private void mnParametry_Click(object sender, EventArgs e)
 		{
 			using (var frm = new frmParametry())
 			{

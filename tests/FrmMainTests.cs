@@ -198,7 +198,7 @@ public class FrmMainTests : IDisposable
 		Registry.CurrentUser.CreateSubKey(DataInterface.AppRegistryPath + @"\Parametry").SetValue("Katalog", "/poprzedni");
 		TestMain.Run(form =>
 		{
-			Dialogs.Answer(() => form.Press("mnParemetry"), dialog =>
+			Dialogs.Answer(() => form.Press("mnParametry"), dialog =>
 			{
 				Assert.Equal("/poprzedni", dialog.Controls["tbKatalog"].Text);
 				dialog.Controls["tbKatalog"].Text = _folder;
@@ -224,7 +224,7 @@ public class FrmMainTests : IDisposable
 			Assert.Equal((short)0, Database.Scalar("SELECT dok_FakturaUproszczona FROM dok__Dokument WHERE dok_Id = 1"));
 			messages.Clear();
 
-			Dialogs.Answer(() => form.Press("mnParemetry"), dialog =>
+			Dialogs.Answer(() => form.Press("mnParametry"), dialog =>
 			{
 				dialog.Controls["tbKatalog"].Text = _folder;
 				((Button)dialog.Controls["bOk"]).PerformClick();
