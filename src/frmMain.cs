@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ADODB;
 using Microsoft.Win32;
-using Symbol = global::ExportZD.DataInterface.Symbol;
+using Symbol = ExportZD.DataInterface.Symbol;
 #endregion
 
 namespace ExportZD
@@ -543,7 +543,7 @@ namespace ExportZD
 			_katalog = string.Empty;
 			// CreateSubKey also opens an existing key. A missing Katalog value leaves the folder
 			// empty, and export then refuses to run.
-			RegistryKey regKey = Registry.CurrentUser.CreateSubKey(DataInterface.AppRegistryPath + @"\" + @"Parametry");
+			RegistryKey regKey = Registry.CurrentUser.CreateSubKey(DataInterface.AppRegistryPath + @"\Parametry");
 			if (regKey != null)
 			{
 				object value = regKey.GetValue(@"Katalog");
