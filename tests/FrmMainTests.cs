@@ -12,7 +12,7 @@ using Microsoft.Win32;
 using Xunit;
 
 /// <summary>
-/// The jobs of frmMain behind its licence check, on the stand-in database.
+/// What frmMain does behind its licence check, on the stand-in database.
 /// </summary>
 public class FrmMainTests : IDisposable
 {
